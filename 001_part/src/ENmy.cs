@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The helicopter enemy, which EnemyCounr counts whether it is active or not.
+public class ENmy : MonoBehaviour {
+}
