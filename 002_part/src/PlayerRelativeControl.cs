@@ -138,6 +138,9 @@ public class PlayerRelativeControl : MonoBehaviour
 		// 0.5 while standing gives 3.5 × 0.5 = 1.75 units per second.
 		cachedDirection.y = 0;
 		cachedDirection.Normalize ();
+		// The flag holds the player in place: the unit direction alone would still move it.
+		if (FireButton.dontPlayIdleAnimation)
+			cachedDirection = Vector3.zero;
 
 		
 		
