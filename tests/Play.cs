@@ -19,6 +19,7 @@ static class Play
 		FireButton.zoom_bool = FireButton.fireSelected = FireButton.aimSelected = FireButton.dontPlayIdleAnimation = false;
 		FireButton.gameover = FireButton.levelbool = FireButton.Objective_Bool = FireButton.Pause = false;
 		FireButton.killed = 0;
+		FireButton.pausebool = true;
 		return Game.Boot();
 	}
 
@@ -28,7 +29,14 @@ static class Play
 	public static List<string> Scene(int index)
 	{
 		Boot();
-		SceneManager.LoadScene(index);
+		return Enter(index);
+	}
+
+	// Loads a build scene at the end of a frame, as a script does, and runs the scene's first frame.
+	public static List<string> Enter(int index)
+	{
+		Application.LoadLevel(index);
+		Run("");
 		return Run("");
 	}
 
