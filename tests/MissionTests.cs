@@ -124,6 +124,9 @@ public class MissionTests
 		Assert.Equal((1, 40), (PlayerPrefs.GetInt("GameOver"), PlayerPrefs.GetInt("Total_Killed")));
 		Assert.DoesNotContain(Play.Run("wait 24.9"), line => line.StartsWith("scene"));
 		Assert.Contains("scene Level1_2_4", Play.Run("wait 0.1"));
+		// The ten kills were the last mission's: this one starts from none.
+		Assert.DoesNotContain("+Loading_canvas", Play.Run(""));
+		Assert.Equal(0, PlayerPrefs.GetInt("LevelClear"));
 	}
 
 	[Theory]

@@ -83,13 +83,10 @@ namespace UnityEngine.SceneManagement
 			}
 		}
 
-		public static void RunFrame()
+		// Start runs once, before the behaviour's first Update, and for one woken during Update,
+		// before the frame's later passes; a Start that wakes another object starts it too.
+		static void StartWoken()
 		{
-			frameCount++;
-			Time.deltaTime = Time.frameLength * Time.timeScale;
-			Time.time += Time.deltaTime;
-
-			// Start once before the first Update; a Start that wakes another object starts it too.
 			List<MonoBehaviour> unstarted;
 			while ((unstarted = Live().Where(behaviour => !started.Contains(behaviour)).ToList()).Count > 0)
 				foreach (var behaviour in unstarted.Where(IsLive))
@@ -97,7 +94,16 @@ namespace UnityEngine.SceneManagement
 					started.Add(behaviour);
 					Call(behaviour, "Start");
 				}
-			foreach (var behaviour in Live().Where(started.Contains))
+		}
+
+		public static void RunFrame()
+		{
+			frameCount++;
+			Time.deltaTime = Time.frameLength * Time.timeScale;
+			Time.time += Time.deltaTime;
+
+			StartWoken();
+			foreach (var behaviour in Live())
 				if (IsLive(behaviour))
 					Call(behaviour, "Update");
 
@@ -112,8 +118,9 @@ namespace UnityEngine.SceneManagement
 				Resume(coroutine.routine);
 			}
 
+			StartWoken();
 			GUI.drawn.Clear();
-			foreach (var behaviour in Live().Where(started.Contains))
+			foreach (var behaviour in Live())
 				if (IsLive(behaviour))
 					Call(behaviour, "OnGUI");
 
