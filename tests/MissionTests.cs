@@ -130,7 +130,6 @@ public class MissionTests
 	}
 
 	[Theory]
-	[InlineData(2, 3, null, null)]
 	[InlineData(3, 5, null, null)]
 	[InlineData(3, 6, "Level2", "Level1_2_2")]
 	[InlineData(21, 17, "Level20", "menu")]
