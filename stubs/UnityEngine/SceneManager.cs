@@ -64,7 +64,7 @@ namespace UnityEngine.SceneManagement
 			coroutines.Add((routine, ready));
 		}
 
-		static List<MonoBehaviour> Live() => objects.ToList().Where(o => o.activeInHierarchy)
+		static List<MonoBehaviour> Live() => objects.Where(o => o.activeInHierarchy)
 			.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(behaviour => behaviour.enabled).ToList();
 
 		static bool IsLive(MonoBehaviour behaviour) => behaviour.enabled && behaviour.gameObject.activeInHierarchy;
