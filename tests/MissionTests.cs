@@ -24,7 +24,10 @@ public class MissionTests
 		var opened = Play.Enter(2);
 		Assert.Superset(new[] { "+Enemiess", "+Radar", "+soldiertargethud", "+FireButtongameobject", "-startapache", "pref Availabel_Zoom=True" }.ToHashSet(), opened.ToHashSet());
 		Assert.DoesNotContain("-Bazoka_Camera", Play.Run("wait 1.4"));
-		Assert.Contains("-Bazoka_Camera", Play.Run("wait 0.1"));
+		var handedOver = Play.Run("wait 0.1");
+		Assert.Contains("-Bazoka_Camera", handedOver);
+		Assert.Contains("+Bullet_Camera", handedOver);
+		Assert.DoesNotContain("-Bullet_Camera", Play.Run("wait 1"));
 
 		// The player waits for the opening on the first mission only.
 		Gui().Start();

@@ -193,7 +193,7 @@ public class PlayerRelativeControl : MonoBehaviour
 				
 				
 
-				if (Input.GetAxis ("Horizontal") > 0) {
+				if (Input.GetAxis ("Horizontal") < 0) {
 					if(Crouch_Bool == false)
 						RunLeft ();
 					else

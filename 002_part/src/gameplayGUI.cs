@@ -274,8 +274,8 @@ public class gameplayGUI : MonoBehaviour
             // s after the drop, from ActivateApache.
             Invoke("Enable_Apache_Camera",1.0f);
         }
-        // Hands control to the player once the opening timer has run out or been skipped.
-        if (timer_animation <= 0)
+        // Hands control to the player once, when the opening timer has run out or been skipped.
+        if (timer_animation <= 0 && !JoyStickBool)
              DeactivateCameraAnimation();
          // The else pairs with the inner if, so the radar is only touched once radar_bool is set.
          // Until then it stays as Start left it, which is off.
