@@ -31,7 +31,7 @@ public class PlayerTests
 		var zoomed = Play.Run("key N");
 		Assert.Contains("fov camera 3", zoomed);
 		Assert.Contains("gui texture Scope 0,0,1000,600", zoomed);
-		Assert.Empty(Play.Run("").Where(line => line.StartsWith("fov")));
+		Assert.DoesNotContain(Play.Run(""), line => line.StartsWith("fov"));
 		Assert.Contains("fov camera 60", Play.Run("key N"));
 		Assert.DoesNotContain(GUI.drawn, draw => draw.name == "Scope");
 	}
