@@ -25,7 +25,7 @@ public class cameracheckzee : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.N)) {
-			count ();
+			countZoom ();
 		}
 		// An odd N press count means zoomed in, and an even count means zoomed out.
 		if (zoomPressCount % 2 == 0) {
@@ -35,7 +35,7 @@ public class cameracheckzee : MonoBehaviour {
 				}
 
 		if (Input.GetKeyDown (KeyCode.Space)) {
-						count1 ();
+						countGun ();
 				}
 				// With more than three guns, remainders of 3 and above leave the current gun
 				// shown.
@@ -76,11 +76,11 @@ public class cameracheckzee : MonoBehaviour {
 
 
 
-	void count () {
+	void countZoom () {
 		zoomPressCount++;
 	}
 
-	void count1 () {
+	void countGun () {
 				guncount++;
 		}
 
