@@ -74,7 +74,7 @@ public static class Scenes
 		gui.Soldier.AddComponent<Animation>();
 		for (int i = 0; i < 3; i++)
 			Make("enemy" + i, true, gui.Enemiess).tag = "Enemy";
-		Make("choper").AddComponent<ENmy>();
+		Make("chopper").AddComponent<ENmy>();
 	}
 
 	static string StyleName(int index) => index switch

@@ -53,7 +53,7 @@ public class PlayerTests
 		Assert.Contains("log 4", counted);
 		Assert.Equal(4, PlayerPrefs.GetInt("KilledEnemy"));
 		Play.Object("enemy0").SetActive(false);
-		Play.Object("choper").SetActive(false);
+		Play.Object("chopper").SetActive(false);
 		Assert.Contains("log 3", Play.Run(""));
 		Play.Run("set FireButton.killed 4");
 		Assert.Contains("log 1", Play.Run(""));

@@ -5,7 +5,7 @@ public class EnemyCounr : MonoBehaviour {
 	GameObject[] enemy ;
  public int Enemylength;
 	GameObject[] airPlane;
-	ENmy[] choper;
+	ENmy[] chopper;
 
 
 
@@ -23,10 +23,10 @@ public class EnemyCounr : MonoBehaviour {
 	void Check(){
 		
 		enemy = GameObject.FindGameObjectsWithTag ("Enemy");
-		choper = FindObjectsOfTypeAll(typeof(ENmy)) as ENmy[];
+		chopper = FindObjectsOfTypeAll(typeof(ENmy)) as ENmy[];
 		// Stores the enemies still present under "KilledEnemy", rewritten every frame.
-		PlayerPrefs.SetInt ("KilledEnemy", enemy.Length + choper.Length);
-		print (enemy.Length + choper.Length);
+		PlayerPrefs.SetInt ("KilledEnemy", enemy.Length + chopper.Length);
+		print (enemy.Length + chopper.Length);
 
 
 
