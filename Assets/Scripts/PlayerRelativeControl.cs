@@ -213,7 +213,7 @@ public class PlayerRelativeControl : MonoBehaviour
 				}
 			} else {
 
-				if (direction == new Vector2 (0.0f, 0.0f)) {
+				if (direction == Vector2.zero) {
 					if(FireButton.dontPlayIdleAnimation == false )
 					{
 						if(Crouch_Bool == false)
